@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class BalasDisparadasBarco : MonoBehaviour
+{
+    //script que maneja las balas disparadas por los barcos
+    private GameObject objetivo;
+    /// <summary>
+    /// Needs SetObjetivo to have been called first, since Update reads the target every frame.
+    /// </summary>
+    private void Update()
+    {
+        // Mueve las balas hacia el objetivo
+        transform.position = Vector3.MoveTowards(transform.position, objetivo.transform.position, 600 * Time.deltaTime);
+        // Height is pinned at 30 so the shell flies level however high the target sits.
+        transform.position = new Vector3(transform.position.x, 30, transform.position.z);
+        transform.LookAt(objetivo.transform);
+        // Only the x distance is checked, so a shot along z still counts as arrived once x is
+        // within 50 units.
+        if (Mathf.Abs(transform.position.x - objetivo.transform.position.x) < 50)
+        {
+            // The parent must implement IDisparar, because the shell is created as a child of the
+            // shooter.
+            transform.parent.GetComponent<IDisparar>().BalaDestruida();
+            Destroy(gameObject);
+        }
+    }
+
+    public void SetObjetivo(GameObject objetivo)
+    {
+        this.objetivo = objetivo;
+    }
+}
