@@ -192,6 +192,7 @@ public class GameManager : MonoBehaviour
                         // ship bonus is added in TerminarJuego.
                         if (barcosVivosEnemigo == 0)
                         {
+                            SingletonJugador.Instance.SumarPartidaGanada();
                             if (sumarJefe)
                             {
                                 SingletonJugador.Instance.SumarJefeVencido();
@@ -201,7 +202,6 @@ public class GameManager : MonoBehaviour
                             {
                                 TerminarJuego(4);
                             }
-                            SingletonJugador.Instance.SumarPartidaGanada();
                         }
                         else
                         {
