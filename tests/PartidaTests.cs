@@ -11,6 +11,42 @@ public class PartidaTests : Prueba
     }
 
     [Fact]
+    public void LosBarcosSeColocanGiranSeSacanYEmpiezanElJuego()
+    {
+        Iniciar();
+        Orden("click Boton nueva partida", "click Boton continuar tutorial", "click Boton acorazado", "point Terreno jugador/3/7");
+        Assert.NotNull(Objeto("Acorazado indicador verde(Clone)"));
+        Orden("point Terreno jugador/3/2");
+        Assert.NotNull(Objeto("Acorazado indicador rojo(Clone)"));
+        Assert.Null(Objeto("Acorazado indicador verde(Clone)"));
+        Orden("press Terreno jugador/3/7");
+        Assert.All(new[] { 4, 5, 6, 7 }, n => Assert.True(Celda("Terreno jugador", 3, n).celdaUsada));
+        Assert.Equal("Acorazado(Clone)", Objeto("Terreno jugador/3/7").transform.GetChild(0).name);
+        Assert.False(Objeto("Boton acorazado").activeSelf);
+        Assert.True(Objeto("Boton sacar acorazado").activeSelf);
+
+        Orden("click Boton crucero", "click Boton orientacion", "press Terreno jugador/5/9");
+        Assert.All(new[] { 5, 6, 7 }, c => Assert.True(Celda("Terreno jugador", c, 9).celdaUsada));
+        Orden("click Boton corbeta", "scroll 1", "press Terreno jugador/1/10");
+        Assert.True(Celda("Terreno jugador", 1, 9).celdaUsada);
+        Assert.Equal(9, Usadas("Terreno jugador"));
+        Orden("click Boton sacar acorazado");
+        Assert.Equal(5, Usadas("Terreno jugador"));
+        Assert.True(Objeto("Boton acorazado").activeSelf);
+        Assert.False(Objeto("Boton terminar").activeSelf);
+
+        Orden("click Boton aleatorio");
+        Assert.Equal(13, Usadas("Terreno jugador"));
+        Assert.True(Objeto("Boton terminar").activeSelf);
+        Orden("click Boton sacar acorazado", "click Boton sacar crucero", "click Boton sacar fragata", "click Boton sacar corbeta", "click Boton sacar destructor");
+        Assert.Equal(0, Usadas("Terreno jugador"));
+        Assert.False(Objeto("Boton terminar").activeSelf);
+        Orden("click Boton aleatorio", "click Boton terminar");
+        Assert.False(Objeto("Canvas poner barcos").activeSelf);
+        Assert.Equal(5, Objeto("Controlador principal").GetComponent<GameManager>().barcosDelJugador.CantidadDeElementos());
+    }
+
+    [Fact]
     public void UnaPartidaNormalSeJuegaHastaElFinYPaga()
     {
         Iniciar(3);

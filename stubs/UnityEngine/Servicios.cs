@@ -170,7 +170,7 @@ namespace UnityEngine
     {
         public static Object Load(string path)
         {
-            return Reproductor.recursos.TryGetValue(path, out Object recurso) ? recurso : null;
+            return path != null && Reproductor.recursos.TryGetValue(path, out Object recurso) ? recurso : null;
         }
 
         public static T Load<T>(string path) where T : Object
