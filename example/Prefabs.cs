@@ -51,10 +51,11 @@ public static class Prefabs
         }
         foreach (string estilo in new[] { "Default", "Pirata" })
         {
+            string marca = estilo == "Pirata" ? " pirata" : "";
             foreach (string tipo in Tipos)
             {
-                Reproductor.RegistrarRecurso("Indicadores/" + estilo + "/Rojos/" + tipo + " indicador rojo", Reproductor.ComoAsset(() => Objeto(tipo + " indicador rojo")));
-                Reproductor.RegistrarRecurso("Indicadores/" + estilo + "/Verdes/" + tipo + " indicador verde", Reproductor.ComoAsset(() => Objeto(tipo + " indicador verde")));
+                Reproductor.RegistrarRecurso("Indicadores/" + estilo + "/Rojos/" + tipo + " indicador rojo", Reproductor.ComoAsset(() => Objeto(tipo + " indicador rojo" + marca)));
+                Reproductor.RegistrarRecurso("Indicadores/" + estilo + "/Verdes/" + tipo + " indicador verde", Reproductor.ComoAsset(() => Objeto(tipo + " indicador verde" + marca)));
             }
         }
         flotaEnemiga = new GameObject[7];

@@ -1,7 +1,7 @@
 /*
  * Changes game speed with the mouse wheel in steps of 0.1: scrolling up raises it while it is
- * below 1, and scrolling down lowers it while it is at least 0.2, so the lowest value is about
- * 0.1.
+ * below 1, and scrolling down lowers it while it is above 0.15 (eight float steps of 0.1 land just
+ * under 0.2), so the lowest value is about 0.1.
  */
 using UnityEngine;
 using TMPro;
@@ -30,7 +30,7 @@ public class AdjustTimeScale : MonoBehaviour {
         }
         else if(Input.GetAxis("Mouse ScrollWheel") < 0)
         {
-            if(Time.timeScale >= 0.2f)
+            if(Time.timeScale > 0.15f)
             {
                 Time.timeScale = Time.timeScale - (0.1f);
             }

@@ -24,7 +24,7 @@ public class CambiarIdiomaSettings : MonoBehaviour
     {
         SingletonJugador.Instance.SetIdioma(0);
 
-        GetIdiomaDesdeNombre[] traductores = FindObjectsOfType<GetIdiomaDesdeNombre>();
+        GetIdiomaDesdeNombre[] traductores = FindObjectsOfType<GetIdiomaDesdeNombre>(true);
 
         foreach (GetIdiomaDesdeNombre traductor in traductores)
         {
