@@ -99,6 +99,8 @@ public class ReglasTests : Prueba
         Disparar(int.Parse(nodo.arregloCeldas[1].transform.parent.name), int.Parse(nodo.arregloCeldas[1].name));
         Assert.True(barco.transform.GetChild(2).gameObject.activeSelf);
         Assert.True(barco.transform.GetChild(0).gameObject.activeSelf);
+        Assert.True(Veces("sound: Explosion") >= 3);
+        Assert.All(new[] { 3, 4, 5 }, i => Assert.False(barco.transform.GetChild(i).gameObject.activeSelf));
         Transform casco = barco.transform.GetChild(0).GetChild(0);
         Assert.All(Enumerable.Range(0, casco.childCount).Select(casco.GetChild).Where(t => t.name.StartsWith("Torreta")), t => Assert.True(t.GetComponent<Animator>().enabled));
     }
