@@ -12,7 +12,7 @@ public class EscenarioTests : Prueba
         Assert.True(Objeto("Torreta 1/Cañon 1").activeSelf);
         GameObject[] objetivos = { Objeto("Objetivo agua 1"), Objeto("Objetivo agua 2"), Objeto("Barco enemigo") };
         Transform cuerpo = Objeto("Cuerpo torreta 1").transform;
-        GameObject objetivo = objetivos.Single(o => Vector3.Dot(cuerpo.forward, (o.transform.position - cuerpo.position).normalized) > 0.999f);
+        GameObject objetivo = objetivos.Single(o => Vector3.Dot(cuerpo.rotation * new Vector3(0, 0, 1), (o.transform.position - cuerpo.position).normalized) > 0.999f);
         Assert.NotNull(Objeto("Bala menu(Clone)"));
         Esperar(() => objetivo.transform.GetChild(0).gameObject.activeSelf, 5);
         Assert.Null(Objeto("Bala menu(Clone)"));

@@ -1,5 +1,6 @@
 using TMPro;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -10,7 +11,7 @@ public class LogrosTests : Prueba
     {
         Perfil(4, 2);
         Orden("click Boton logros");
-        Assert.Equal("logros", Reproductor.EscenaActiva);
+        Assert.Equal("logros", SceneManager.GetActiveScene().name);
         Assert.Equal(new Vector3(-1940, 0, 42), Objeto("Tablero cuatro acorazados(Clone)").transform.position);
         Assert.NotNull(Objeto("Tablero portaaviones(Clone)"));
         Assert.NotNull(Objeto("Tablero gran flota bloqueado(Clone)"));
@@ -47,6 +48,6 @@ public class LogrosTests : Prueba
             Assert.Equal(new Vector3(x, 44, 42), camara.position);
         }
         Orden("click Boton volver");
-        Assert.Equal("menu principal", Reproductor.EscenaActiva);
+        Assert.Equal("menu principal", SceneManager.GetActiveScene().name);
     }
 }

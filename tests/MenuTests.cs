@@ -1,5 +1,6 @@
 using System.IO;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 public class MenuTests : Prueba
@@ -8,7 +9,7 @@ public class MenuTests : Prueba
     public void ElMenuAbreEnElIdiomaGuardadoYContinuarSoloConPartida()
     {
         Iniciar();
-        Assert.Equal("menu principal", Reproductor.EscenaActiva);
+        Assert.Equal("menu principal", SceneManager.GetActiveScene().name);
         Assert.Equal("NEW GAME", Texto("menu_principal_nueva_partida"));
         Assert.False(Objeto("Boton continuar").activeSelf);
         Assert.Contains("sound: Musica menu", salida.ToString());
@@ -24,7 +25,7 @@ public class MenuTests : Prueba
     {
         Iniciar();
         Orden("click Boton nueva partida");
-        Assert.Equal("tutorial", Reproductor.EscenaActiva);
+        Assert.Equal("tutorial", SceneManager.GetActiveScene().name);
         Assert.True(Objeto("Panel tutorial").activeSelf);
         Assert.True(File.Exists(Guardado));
         Assert.Contains("sound: Clic", salida.ToString());
@@ -40,13 +41,13 @@ public class MenuTests : Prueba
         SingletonJugador.Instance.SetSkinEquipada(2);
         Orden("click Boton nueva partida");
         Assert.True(Objeto("Cartel nueva partida").activeSelf);
-        Assert.Equal("menu principal", Reproductor.EscenaActiva);
+        Assert.Equal("menu principal", SceneManager.GetActiveScene().name);
         Orden("click Boton no");
         Assert.False(Objeto("Cartel nueva partida").activeSelf);
         Assert.Equal(3, SingletonJugador.Instance.GetPartidasGanadasJugador());
 
         Orden("click Boton nueva partida", "click Boton si");
-        Assert.Equal("tutorial", Reproductor.EscenaActiva);
+        Assert.Equal("tutorial", SceneManager.GetActiveScene().name);
         DatosJugador guardado = JsonUtility.FromJson<DatosJugador>(File.ReadAllText(Guardado));
         Assert.Equal(0, guardado.partidasGanadasJugador);
         Assert.Equal(0, guardado.jefesVencidos);
@@ -61,7 +62,7 @@ public class MenuTests : Prueba
     {
         Perfil(1, 0, 5);
         Orden("click Boton continuar");
-        Assert.Equal("batalla naval", Reproductor.EscenaActiva);
+        Assert.Equal("batalla naval", SceneManager.GetActiveScene().name);
         Assert.False(Objeto("Panel tutorial").activeSelf);
         Assert.Equal(1, SingletonJugador.Instance.GetPartidasGanadasJugador());
         Orden("click Boton aleatorio");

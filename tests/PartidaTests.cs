@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 public class PartidaTests : Prueba
@@ -76,7 +77,7 @@ public class PartidaTests : Prueba
         Assert.Equal(1, guardado.partidasGanadasJugador);
 
         Orden("click Boton volver a jugar");
-        Assert.Equal("batalla naval", Reproductor.EscenaActiva);
+        Assert.Equal("batalla naval", SceneManager.GetActiveScene().name);
         Assert.True(Objeto("Canvas poner barcos").activeSelf);
     }
 }

@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 public class TiendaTests : Prueba
@@ -15,7 +16,7 @@ public class TiendaTests : Prueba
     {
         Perfil(0, 0);
         Orden("click Boton tienda");
-        Assert.Equal("tienda", Reproductor.EscenaActiva);
+        Assert.Equal("tienda", SceneManager.GetActiveScene().name);
         Assert.True(Muestra(""));
         Assert.Equal(new Vector3(0.5f, 0.5f, 0.5f), Objeto("Acorazado(Clone)").transform.localScale);
         Assert.True(Objeto("Boton equipar").activeSelf);
@@ -31,7 +32,7 @@ public class TiendaTests : Prueba
             Assert.False(Objeto("Boton equipar").activeSelf);
         }
         Orden("click Boton volver");
-        Assert.Equal("menu principal", Reproductor.EscenaActiva);
+        Assert.Equal("menu principal", SceneManager.GetActiveScene().name);
     }
 
     [Fact]

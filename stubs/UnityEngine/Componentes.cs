@@ -113,8 +113,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider;
-        public Vector3 point;
-        public float distance;
 
         public Transform transform
         {
@@ -192,8 +190,6 @@ namespace UnityEngine
                 {
                     mejor = distancia;
                     hitInfo.collider = caja;
-                    hitInfo.distance = distancia;
-                    hitInfo.point = ray.origin + ray.direction * distancia;
                 }
             }
             return hitInfo.collider != null;

@@ -210,11 +210,6 @@ namespace UnityEngine
             return c;
         }
 
-        public bool CompareTag(string otro)
-        {
-            return tag == otro;
-        }
-
         public static GameObject Find(string name)
         {
             foreach (GameObject go in Reproductor.TodosLosObjetos())
@@ -323,11 +318,6 @@ namespace UnityEngine
         {
             MethodInfo metodo = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             return StartCoroutine((IEnumerator)metodo.Invoke(this, null));
-        }
-
-        public void StopAllCoroutines()
-        {
-            Reproductor.corrutinas.RemoveAll(c => c.dueno == this);
         }
     }
 

@@ -100,11 +100,6 @@ namespace UnityEngine
             }
         }
 
-        public static string EscenaActiva
-        {
-            get { return escenaActiva; }
-        }
-
         /// <summary>
         /// Input for the next frame only (the mouse position stays).
         /// </summary>

@@ -98,17 +98,6 @@ namespace UnityEngine
             set { rotation = Quaternion.Euler(value); }
         }
 
-        public Vector3 localEulerAngles
-        {
-            get { return rotacionLocal.eulerAngles; }
-            set { rotacionLocal = Quaternion.Euler(value); }
-        }
-
-        public Vector3 forward
-        {
-            get { return rotation * Vector3.forward; }
-        }
-
         /// <summary>
         /// Keeps the world position, rotation and scale, as Unity's SetParent does by default.
         /// </summary>
