@@ -63,24 +63,8 @@ public static class Prefabs
         {
             flotaEnemiga[i] = Resources.Load<GameObject>("Skins/Default/" + Tipos[i]);
         }
-        flotaEnemiga[5] = Reproductor.ComoAsset(() =>
-        {
-            GameObject portaaviones = Objeto("Portaaviones");
-            ManejadorFuegosPortaaviones manejador = portaaviones.AddComponent<ManejadorFuegosPortaaviones>();
-            manejador.sonidoFuego = Clip("Fuego");
-            manejador.sonidoExplosion = Clip("Explosion");
-            Restos(portaaviones, 4, 3);
-            return portaaviones;
-        });
-        flotaEnemiga[6] = Reproductor.ComoAsset(() =>
-        {
-            GameObject submarino = Objeto("Submarino");
-            ManejadorFuegoSubmarino manejador = submarino.AddComponent<ManejadorFuegoSubmarino>();
-            manejador.sonidoFuego = Clip("Fuego");
-            manejador.sonidoExplosion = Clip("Explosion");
-            Restos(submarino, 1, 1);
-            return submarino;
-        });
+        flotaEnemiga[5] = Jefe<ManejadorFuegosPortaaviones>("Portaaviones", 4, 3);
+        flotaEnemiga[6] = Jefe<ManejadorFuegoSubmarino>("Submarino", 1, 1);
         string[] nombresTableros = { "Cuatro acorazados", "Portaaviones", "Gran flota", "Submarino" };
         tableros = new GameObject[8];
         for (int i = 0; i < 4; i++)
@@ -89,6 +73,22 @@ public static class Prefabs
             tableros[2 * i] = Reproductor.ComoAsset(() => Objeto(nombre));
             tableros[2 * i + 1] = Reproductor.ComoAsset(() => Objeto(nombre + " bloqueado"));
         }
+    }
+
+    /// <summary>
+    /// A boss's own ship: its fire handler, the model, its fires and explosions.
+    /// </summary>
+    private static GameObject Jefe<T>(string nombre, int fuegos, int explosiones) where T : Component
+    {
+        return Reproductor.ComoAsset(() =>
+        {
+            GameObject barco = Objeto(nombre);
+            T manejador = barco.AddComponent<T>();
+            Campo(manejador, "sonidoFuego", Clip("Fuego"));
+            Campo(manejador, "sonidoExplosion", Clip("Explosion"));
+            Restos(barco, fuegos, explosiones);
+            return barco;
+        });
     }
 
     /// <summary>
