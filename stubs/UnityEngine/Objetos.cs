@@ -67,11 +67,6 @@ namespace UnityEngine
             return name;
         }
 
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            return Reproductor.Copiar(original, null, null, null);
-        }
-
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             return Reproductor.Copiar(original, position, rotation, null);

@@ -394,7 +394,7 @@ namespace UnityEngine
             }
         }
 
-        internal static T Copiar<T>(T original, Vector3? posicion, Quaternion? rotacion, Transform padre) where T : Object
+        internal static T Copiar<T>(T original, Vector3 posicion, Quaternion rotacion, Transform padre) where T : Object
         {
             GameObject fuente = original as GameObject ?? (original as Component).gameObject;
             Dictionary<Object, Object> mapa = new Dictionary<Object, Object>();
@@ -413,11 +413,8 @@ namespace UnityEngine
             {
                 raices.Add(copia);
             }
-            if (posicion.HasValue)
-            {
-                copia.transform.position = posicion.Value;
-                copia.transform.rotation = rotacion.Value;
-            }
+            copia.transform.position = posicion;
+            copia.transform.rotation = rotacion;
             Activar(copia);
             return (T)mapa[original];
         }
