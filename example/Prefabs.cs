@@ -83,12 +83,19 @@ public static class Prefabs
         return Reproductor.ComoAsset(() =>
         {
             GameObject barco = Objeto(nombre);
-            T manejador = barco.AddComponent<T>();
-            Campo(manejador, "sonidoFuego", Clip("Fuego"));
-            Campo(manejador, "sonidoExplosion", Clip("Explosion"));
+            Sonidos(barco.AddComponent<T>());
             Restos(barco, fuegos, explosiones);
             return barco;
         });
+    }
+
+    /// <summary>
+    /// The fire and explosion sounds that every fire handler plays.
+    /// </summary>
+    private static void Sonidos(Component manejador)
+    {
+        Campo(manejador, "sonidoFuego", Clip("Fuego"));
+        Campo(manejador, "sonidoExplosion", Clip("Explosion"));
     }
 
     /// <summary>
@@ -129,9 +136,7 @@ public static class Prefabs
             {
                 Objeto("Mastil", modelo).AddComponent<Animator>().enabled = false;
                 Objeto("Cuerdas", modelo);
-                ManejadorFuegosPirata manejador = barco.AddComponent<ManejadorFuegosPirata>();
-                manejador.sonidoFuego = Clip("Fuego");
-                manejador.sonidoExplosion = Clip("Explosion");
+                Sonidos(barco.AddComponent<ManejadorFuegosPirata>());
                 DispararEnJuegoPiratas disparar = barco.AddComponent<DispararEnJuegoPiratas>();
                 disparar.balas = balaBarco;
                 disparar.sonidoDisparo = Clip("Disparo");
@@ -151,9 +156,7 @@ public static class Prefabs
                 {
                     partes[i] = Objeto("Pieza " + i, casco, 0, 5, 10 * i - 50);
                 }
-                ManejadorFuegosBarco manejador = barco.AddComponent<ManejadorFuegosBarco>();
-                manejador.sonidoFuego = Clip("Fuego");
-                manejador.sonidoExplosion = Clip("Explosion");
+                Sonidos(barco.AddComponent<ManejadorFuegosBarco>());
                 DispararEnJuego disparar = barco.AddComponent<DispararEnJuego>();
                 disparar.balas = balaBarco;
                 disparar.sonidoDisparo = Clip("Disparo");

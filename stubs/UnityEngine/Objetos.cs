@@ -172,7 +172,7 @@ namespace UnityEngine
             }
             else if (antes && !activeInHierarchy)
             {
-                Reproductor.DetenerCorrutinas(this);
+                Reproductor.DetenerCorrutinas();
             }
         }
 

@@ -317,7 +317,10 @@ namespace UnityEngine
             }
         }
 
-        internal static void DetenerCorrutinas(GameObject go)
+        /// <summary>
+        /// Coroutines stop with their object's activity in the hierarchy.
+        /// </summary>
+        internal static void DetenerCorrutinas()
         {
             corrutinas.RemoveAll(c => !c.dueno.gameObject.activeInHierarchy);
         }

@@ -142,7 +142,7 @@ namespace UnityEngine
             }
             else if (activoAntes && !gameObject.activeInHierarchy)
             {
-                Reproductor.DetenerCorrutinas(gameObject);
+                Reproductor.DetenerCorrutinas();
             }
         }
 
