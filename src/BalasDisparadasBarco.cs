@@ -14,9 +14,8 @@ public class BalasDisparadasBarco : MonoBehaviour
         // Height is pinned at 30 so the shell flies level however high the target sits.
         transform.position = new Vector3(transform.position.x, 30, transform.position.z);
         transform.LookAt(objetivo.transform);
-        // Only the x distance is checked, so a shot along z still counts as arrived once x is
-        // within 50 units.
-        if (Mathf.Abs(transform.position.x - objetivo.transform.position.x) < 50)
+        // The shell has arrived once it is within 50 units of the target on both x and z.
+        if (Mathf.Abs(transform.position.x - objetivo.transform.position.x) < 50 && Mathf.Abs(transform.position.z - objetivo.transform.position.z) < 50)
         {
             // The parent must implement IDisparar, because the shell is created as a child of the
             // shooter.

@@ -127,7 +127,7 @@ public class ColocarBarcos : MonoBehaviour
 			// clickable only through the selected index.
 			if (Input.GetMouseButtonDown(0) && celdaActual.SePuedeColocar(largoDelBarco, vertical) && barcoSeleccionado != -1 && !barcoPuesto[barcoSeleccionado])
 			{
-				Vector3 posicionDelGameobject = new Vector3(hit.transform.gameObject.transform.position.x, hit.transform.gameObject.transform.position.y, hit.transform.gameObject.transform.position.z);
+				Vector3 posicionDelGameobject = new Vector3(hit.transform.gameObject.transform.position.x, hit.transform.gameObject.transform.position.y + 80, hit.transform.gameObject.transform.position.z);
 				Quaternion rotacionOriginal;
 				if (vertical)
 				{
@@ -372,8 +372,7 @@ public class ColocarBarcos : MonoBehaviour
 			Celda celdaActual = terrenoDelJugador.transform.GetChild(posiciony - 1).gameObject.transform.GetChild(posicionx - 1).gameObject.GetComponent<Celda>();
 			if (celdaActual.SePuedeColocar(longitud[y], randomVertical))
 			{
-				// Randomly placed ships are raised 80 units, while ships placed by hand sit at the
-				// cell's own height.
+				// Ships are raised 80 units above the cell, as when placed by hand.
 				Vector3 posicionDelGameobject = new Vector3(celdaActual.gameObject.transform.position.x, celdaActual.gameObject.transform.position.y + 80, celdaActual.gameObject.transform.position.z);
 				Quaternion rotacionOriginal;
 				if (randomVertical)

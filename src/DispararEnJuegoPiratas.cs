@@ -69,19 +69,17 @@ public class DispararEnJuegoPiratas : MonoBehaviour, IDisparar
             balasDisparadas++;
             audioSource.PlayOneShot(sonidoDisparo);
         }
-        // The flashes are turned off straight after firing, without waiting for the shells to
-        // land.
+        // The flashes stay lit until every shell has landed. The count is reset before the
+        // launcher is told, so a new volley starts from zero.
+        yield return new WaitUntil(() => balasDestruidas == balasDisparadas);
+        balasDisparadas = 0;
+        balasDestruidas = 0;
         fuego1.SetActive(false);
         fuego2.SetActive(false);
         fuego3.SetActive(false);
         fuego4.SetActive(false);
         fuegoAdelante.SetActive(false);
         
-        // The count is reset before the launcher is told, so a new volley starts from zero.
-        yield return new WaitUntil(() => balasDestruidas == balasDisparadas);
-        balasDisparadas = 0;
-        balasDestruidas = 0;
-
         GameObject.Find("Lanzador balas").GetComponent<LanzadorBalas>().BalaDestruida();
 
     }

@@ -26,11 +26,11 @@ public class GetStringIdioma : MonoBehaviour
 
     private void Awake()
     {
-        // A second copy, for example from reloading the scene that holds this object, removes only
-        // its own component and leaves its GameObject in place.
+        // A second copy, for example from reloading the scene that holds this object, removes its
+        // whole GameObject.
         if (Instance != null && Instance != this)
         {
-            Destroy(this);
+            Destroy(gameObject);
         }
         else
         {

@@ -34,9 +34,9 @@ public class SingletonJugador : MonoBehaviour
         //esta condicion mira si existen mas de dos singletons, si existe mas de uno, se auto elimina
         if (Instance != null && Instance != this)
         {
-            // Destroy(this) removes only this component; the duplicate GameObject and its children
-            // stay in the scene.
-            Destroy(this);
+            // The whole duplicate GameObject goes, with its audio children, so the volume setters
+            // never find them.
+            Destroy(gameObject);
             return;
         }
 

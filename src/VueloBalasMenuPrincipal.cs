@@ -14,9 +14,9 @@ public class VueloBalasMenuPrincipal : MonoBehaviour
         if (objetivo != null)
         {
             transform.position = Vector3.MoveTowards(transform.position, objetivo.transform.position, 300 * Time.deltaTime);
-            // Arrival is tested on X only within 10 units; the target must carry
+            // Arrival is tested within 10 units on both X and Z; the target must carry
             // ActivarEfectoEnColision.
-            if (Mathf.Abs(transform.position.x - objetivo.transform.position.x) < 10)
+            if (Mathf.Abs(transform.position.x - objetivo.transform.position.x) < 10 && Mathf.Abs(transform.position.z - objetivo.transform.position.z) < 10)
             {
                 objetivo.GetComponent<ActivarEfectoEnColision>().ActivarEfecto();
                 Destroy(this.gameObject);
