@@ -51,7 +51,7 @@ public class GameManager : MonoBehaviour
 
     public void EmpezarJuego()
     {
-        bool esSegundoJefeP = false;
+        bool esSegundoJefe = false;
         bool esCuartoJefe = false;
         GetComponent<ControladorEnemigo>().enabled = true;
         GetComponent<ControladorJugador>().enabled = true;
@@ -81,7 +81,7 @@ public class GameManager : MonoBehaviour
                 GetComponent<ControladorEnemigo>().enabled = false;
                 GetComponent<ControladorSegundoJefe>().enabled = true;
                 controladorEnemigo = GetComponent<ControladorSegundoJefe>();
-                esSegundoJefeP = true;
+                esSegundoJefe = true;
             }else if(SingletonJugador.Instance.GetJefesVencidos() == 3)
             {
                 GetComponent<ControladorEnemigo>().enabled = false;
@@ -104,7 +104,7 @@ public class GameManager : MonoBehaviour
         barcosVivosJugador = barcosDelJugador.CantidadDeElementos();
         barcosVivosEnemigo = barcosDelEnemigo.CantidadDeElementos();
         GetComponent<CanvasEnemigosVivos>().enabled = true;
-        if (esSegundoJefeP)
+        if (esSegundoJefe)
         {
             StartCoroutine(JuegoSegundoJefe());
         }else if (esCuartoJefe)
@@ -765,7 +765,7 @@ public class GameManager : MonoBehaviour
 
         //Declaro las variables para usarlas
         int i = 0;
-        GameObject celda = null;
+        GameObject barco = null;
         bool esBarcoValido = false;
 
         //Avanzar por la lista hasta encontrar el barco escogido y preguntar si cumple las condiciones
@@ -777,7 +777,7 @@ public class GameManager : MonoBehaviour
             {
                 if (i == barcoEscogido && VerificarBarcoHundido(actual.arregloCeldas[0]) == null) //Chequea si el barco esta hundido
                 {
-                    celda = actual.arregloCeldas[0].gameObject.transform.GetChild(0).gameObject;
+                    barco = actual.arregloCeldas[0].gameObject.transform.GetChild(0).gameObject;
                     esBarcoValido = true;
                     break;
                 }
@@ -788,7 +788,7 @@ public class GameManager : MonoBehaviour
             i = 0;
         }
 
-        return celda; 
+        return barco; 
     }
 
     /// <summary>
