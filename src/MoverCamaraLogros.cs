@@ -11,7 +11,7 @@ public class MoverCamaraLogros : MonoBehaviour
 
     private Camera camara;
     /// <summary>
-    /// Page index is 1-based and kept between 1 and limiteDerechca (4); the camera always starts on
+    /// Page index is 1-based and kept between 1 and limiteDerecha (4); the camera always starts on
     /// page 1.
     /// </summary>
     private int posicionCamara = 1;
@@ -19,7 +19,7 @@ public class MoverCamaraLogros : MonoBehaviour
     private Vector3 posicion2 = new Vector3(29.2f, 44, 42);
     private Vector3 posicion3 = new Vector3(2008.2f, 44, 42);
     private Vector3 posicion4 = new Vector3(3992, 44, 42);
-    private int limiteDerechca = 4;
+    private int limiteDerecha = 4;
 
     private void Start()
     {
@@ -55,7 +55,7 @@ public class MoverCamaraLogros : MonoBehaviour
     private void MoverDerecha()
     {
         // At the last page the right button does nothing; incrementing only reaches pages 2 to 4.
-        if(posicionCamara < limiteDerechca)
+        if(posicionCamara < limiteDerecha)
         {
             posicionCamara++;
             if (posicionCamara == 2)

@@ -49,7 +49,7 @@ public class Olas : MonoBehaviour
             // One height is chosen per wave, so all ten columns of a pass reach the same peak.
             rand = Random.Range(0, posiblesAlturasOlas.Length);
             StartCoroutine(LevantarColumna(columna1));
-            // Each column starts tiemposEsperaBajadaOla after the previous one; with 0.2 s, column
+            // Each column starts tiempoEsperaBajadaOla after the previous one; with 0.2 s, column
             // 10 starts 1.8 s after column 1.
             yield return new WaitForSeconds(tiempoEsperaBajadaOla);
             StartCoroutine(LevantarColumna(columna2));
