@@ -78,7 +78,7 @@ public class ColocarBarcos : MonoBehaviour
 		{
 			// Assumes everything the ray can hit carries a Celda; a hit on another collider gives
 			// null and the calls below would fail.
-			Celda celdaActual = hit.transform.gameObject.gameObject.GetComponent<Celda>();
+			Celda celdaActual = hit.transform.gameObject.GetComponent<Celda>();
 			// Rebuilds the preview whenever the cursor moves to another cell or the orientation
 			// changes, so one marker exists at a time.
 			if (celdaIndicador == null || !celdaActual.EsLaMisma(celdaIndicador) || barcoIndicadorEstaVertical != vertical)

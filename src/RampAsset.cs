@@ -11,8 +11,4 @@ public class RampAsset : ScriptableObject {
     public int size = 16;
  
     public bool overwriteExisting = true;
-
-    public RampAsset()
-    {
-    }
 }
